@@ -1,0 +1,10 @@
+namespace Nortenix.Encryption
+{
+	public enum EASymEncryptionAlgorithm
+	{
+		/// <summary>
+		/// The only asymmetric algorithm listed.
+		/// </summary>
+		RSA
+	}
+}
