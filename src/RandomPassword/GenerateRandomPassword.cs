@@ -58,8 +58,7 @@ namespace Nortenix.Encryption.RandomPassword
             // The leading "." needs one character before the symbol, so a symbol in the first
             // position alone adds nothing.
             if (new Regex(@".[!,@,#,$,%,^,&,*,?,_,~,-,£,(,)]").IsMatch(password)) intScore++;
-            var result = (PasswordScore)intScore;
-            return result;
+            return (PasswordScore)intScore;
         }
     }
 }
