@@ -47,14 +47,14 @@ namespace Nortenix.Encryption.RandomPassword
             if (password.Length >= 8) intScore++;
             if (password.Length >= 12) intScore++;
             if (new Regex("\\d+").IsMatch(password)) intScore++;
-            bool upperCheck = false;
+            bool letterCheck = false;
             foreach (char c in password)
             {
                 // Any letter of either case counts.
                 if (char.IsUpper(c) || char.IsLower(c))
-                    upperCheck = true;
+                    letterCheck = true;
             }
-            if (upperCheck) intScore++;
+            if (letterCheck) intScore++;
             // The leading "." needs one character before the symbol, so a symbol in the first
             // position alone adds nothing.
             if (new Regex(@".[!,@,#,$,%,^,&,*,?,_,~,-,£,(,)]").IsMatch(password)) intScore++;
